@@ -50,6 +50,7 @@ using UnityEngine.SceneManagement;
         NewScene.MissObjectcounter = 1;
         TouchPosition.Total = 0;                 // Current Score = 0.   
         TouchPosition.FREEZObject = false;
+        TransAlpha.GAMEOVER = false;
     }
 
 
@@ -72,6 +73,7 @@ using UnityEngine.SceneManagement;
         NewScene.MissObjectcounter = 1;
         TouchPosition.Total = 0;                 // Current Score = 0.     
         TouchPosition.FREEZObject = false;
+        TransAlpha.GAMEOVER = false;
     }
 
 
