@@ -51,6 +51,7 @@ using UnityEngine.SceneManagement;
         TouchPosition.Total = 0;                 // Current Score = 0.   
         TouchPosition.FREEZObject = false;
         TransAlpha.GAMEOVER = false;
+        GenrateBombInClassic.DelyTime = 5;
     }
 
 
@@ -74,6 +75,7 @@ using UnityEngine.SceneManagement;
         TouchPosition.Total = 0;                 // Current Score = 0.     
         TouchPosition.FREEZObject = false;
         TransAlpha.GAMEOVER = false;
+        GenrateBombInClassic.DelyTime = 5;
     }
 
 
