@@ -205,18 +205,99 @@ public class JobTests : Play
     [Fact]
     public void ArcadeSlicingScoresAndKeepsABestForEachLevel()
     {
-        (int scene, string key)[] levels = { (3, "BESTARCADE"), (4, "BESTARCADE1"), (5, "BESTARCADE2") };
-        foreach (var (scene, key) in levels)
+        (int scene, string key, System.Func<int> total)[] levels =
+        {
+            (3, "BESTARCADE", () => TouchPosition1.Total),
+            (4, "BESTARCADE1", () => TouchArcadeLevel1.Total),
+            (5, "BESTARCADE2", () => TouchArcadeLevel2.Total),
+        };
+        foreach (var (scene, key, total) in levels)
         {
             Open(scene);
-            for (int i = 0; i < 11; i++) Slice("Grephs");
+            for (int i = 0; i < 25; i++) Slice("Grephs");
             Run("wait 0.02");
-            Assert.Equal(11, PlayerPrefs.GetInt(key));
-            Assert.Equal("11", Text("Best").text);
+            Assert.Equal(25, PlayerPrefs.GetInt(key));
+            Assert.Equal("25", Text("Best").text);
             Slice("Bomb");
-            Assert.Equal("1", Text("TotalFruitSlice").text);
+            Assert.Equal("15", Text("TotalFruitSlice").text);
+            Slice("Bomb");
+            Slice("Apple");
+            Slice("Apple");
+            Assert.Equal(7, total());
             Slice("Bomb");
             Assert.Equal("0", Text("TotalFruitSlice").text);
         }
+    }
+
+    [Fact]
+    public void ArcadeClockRunsOutToTheResultPanel()
+    {
+        Open(3);
+        Assert.Equal("00:59", Text("Timetext").text);
+        Object.FindObjectsOfType<TimeCounter>()[0].TimeLeft = 10.5f;
+        for (int i = 0; i < 30; i++) Slice("Grephs");
+        Assert.Contains("Timetext [Untagged] (0.00, 0.00, 0.00) \"00:09\" color RGBA(1.000, 0.000, 0.000, 1.000) scale (0.90, 0.90, 0.90)", Run("show"));
+
+        Run("wait 10");
+        Assert.True(Shown("TimeOutPanel"));
+        Assert.Equal("00:00", Text("Timetext").text);
+        Assert.Equal(("30", "30", "30"), (Text("TotalTextInPanel").text, Text("HighScoreTextInPanel").text, Text("GrandTotal").text));
+        Assert.True(Text("LevelComplateText").enabled);
+        Assert.False(Text("GameOverText").enabled);
+        Assert.True(GameObject.Find("NextLevelbtn").GetComponent<Button>().interactable);
+        Assert.Equal("PauseBTNU is locked\n", Run("click PauseBTNU"));
+        Assert.False(Shown("Trail"));
+        Assert.Empty(Object.FindObjectsOfType<MoveGameObject>());
+    }
+
+    [Fact]
+    public void NextLevelCarriesTheTotalAndTheTimeOutPanelGoesHomeOrRestarts()
+    {
+        Open(3);
+        for (int i = 0; i < 31; i++) Slice("Apple");
+        RunOut();
+        Assert.StartsWith("ad: video", Run("click NextLevelbtn", "wait 0.3"));
+        Assert.Equal("ArcadeLevel1", Scene);
+        Run("wait 0.02");
+        Assert.Equal("31", Text("TotalScore").text);
+
+        Run("wait 2.6");
+        for (int i = 0; i < 75; i++) Slice("Orange");
+        RunOut();
+        Assert.Equal("106", Text("GrandTotal").text);
+        Run("click NextLevelbtn", "wait 0.32");
+        Assert.Equal(("ArcadeLevel2", "106"), (Scene, Text("TotalScore").text));
+
+        Run("wait 2.6");
+        Slice("Apple");
+        RunOut();
+        Run("click TimeOutRestartU", "wait 0.32");
+        Assert.Equal(("ArcadeLevel2", 0, "106"), (Scene, TouchArcadeLevel2.Total, Text("TotalScore").text));
+        Run("wait 2.6");
+        RunOut();
+        Run("click TimeOutHomeU", "wait 0.3");
+        Assert.Equal(("Home", 0, 0, 0), (Scene, TouchPosition1.Total, TouchArcadeLevel1.Total, TotalSCoreCounterArcade.total_score));
+    }
+
+    [Fact]
+    public void ButtonsAndPointerClickTriggersPlayTheClickSoundUnlessMuted()
+    {
+        Assert.Equal("sound: click\n", Run("click MusicUOFF"));
+        var tap = new GameObject("Tap");
+        var trigger = tap.AddComponent<EventTrigger>();
+        trigger.triggers.Add(new EventTrigger.Entry { eventID = EventTriggerType.PointerClick });
+        var sound = tap.AddComponent<ButtonClickSound>();
+        sound.AudioSource = tap.AddComponent<AudioSource>();
+        sound.ClickSound = new AudioClip { name = "tap" };
+        Assert.Equal("sound: tap\n", Run("click Tap"));
+
+        Run("click MusicUON", "wait 0.3");
+        Assert.Equal("", Run("click MusicUOFF"));
+    }
+
+    void RunOut()
+    {
+        Object.FindObjectsOfType<TimeCounter>()[0].TimeLeft = 0.01f;
+        Run("wait 0.04");
     }
 }
