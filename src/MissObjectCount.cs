@@ -50,6 +50,7 @@ using UnityEngine.SceneManagement;
         NewScene.MissObjectcounter = 1;
         TouchPosition.Total = 0;                 // Current Score = 0.   
         TouchPosition.FREEZObject = false;
+        DestroyedObject.GODestroyed = false;
         TransAlpha.GAMEOVER = false;
         GenrateBombInClassic.DelyTime = 5;
     }
@@ -74,6 +75,7 @@ using UnityEngine.SceneManagement;
         NewScene.MissObjectcounter = 1;
         TouchPosition.Total = 0;                 // Current Score = 0.     
         TouchPosition.FREEZObject = false;
+        DestroyedObject.GODestroyed = false;
         TransAlpha.GAMEOVER = false;
         GenrateBombInClassic.DelyTime = 5;
     }
@@ -97,6 +99,7 @@ using UnityEngine.SceneManagement;
         NewScene.MissObjectcounter = 1;
         TouchPosition.Total = 0;                 // Current Score = 0.
         TouchPosition.FREEZObject = false;
+        DestroyedObject.GODestroyed = false;
         yield return new WaitForSeconds(0.3f);
         SceneManager.LoadScene(2);               // Named NewScene.       
     }
@@ -116,6 +119,7 @@ using UnityEngine.SceneManagement;
         NewScene.MissObjectcounter = 1;
         TouchPosition.Total = 0;                 // Current Score = 0.
         TouchPosition.FREEZObject = false;            
+        DestroyedObject.GODestroyed = false;
         yield return new WaitForSeconds(0.3f);
         SceneManager.LoadScene(1);               //Home Scene.
     }

@@ -83,6 +83,13 @@ public class JobTests : Play
         Assert.Equal("00:59", Text("Timetext").text);
         Slice("Apple");
         Assert.Equal("1", Text("TotalFruitSlice").text);
+
+        Open(2);
+        Slice("Bomb");
+        Run("click GameOverRestartU", "wait 0.32");
+        Assert.True(Shown("FPanel"));
+        Slice("Apple");
+        Assert.Equal("0", Text("TotalFruitSlice").text);
     }
 
     [Fact]
@@ -163,8 +170,9 @@ public class JobTests : Play
 
         Slice("Bomb");
         Run("click GameOverHomeU", "wait 0.3");
-        Assert.Equal("Home", Scene);
-        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(("Home", 0, 1f), (Scene, TouchPosition.Total, Time.timeScale));
+        Run("click ClassicU", "wait 5.3");
+        Assert.NotEmpty(Flying("Apple").Concat(Flying("Banana")).Concat(Flying("Orange")));
     }
 
     [Fact]
