@@ -74,7 +74,7 @@ public static class Scenes
             Obj("Splesh" + splash, prefabs);
         Txt("TotalFruitSlice");
         Txt("Best");
-        Txt("Freeze", null, "Freeze");
+        Txt("Freeze", null, "Freeze").enabled = false;
 
         foreach (var name in new[] { "Apple", "Banana", "Grephs", "Orange", "Pineapple", "Strawberry", "Watermelon" })
             Add<GenrateGameObject>(name + "Spawner", -7).GenratedFruit = Fruit(name);
@@ -166,7 +166,12 @@ public static class Scenes
         return panel;
     }
 
-    static void Txt(string name, GameObject parent = null, string text = "0") => Obj(name, parent).AddComponent<Text>().text = text;
+    static Text Txt(string name, GameObject parent = null, string text = "0")
+    {
+        var made = Obj(name, parent).AddComponent<Text>();
+        made.text = text;
+        return made;
+    }
 
     // A button that calls the script method, with its click sound.
     static void Btn(string name, GameObject parent, UnityAction onClick)
