@@ -23,8 +23,10 @@ namespace UnityEngine
         static int pendingScene = -1;
         static double clock;
 
-        /// <summary>Set by Application.Quit; the host ends after the frame.</summary>
-        public static bool quit { get; internal set; }
+        internal static bool quitting;
+
+        /// <summary>Set at the end of a frame in which Application.Quit was called; the host then ends.</summary>
+        public static bool quit { get; private set; }
 
         /// <summary>Adds a scene to the build, at the next build index.</summary>
         public static void AddScene(string name, Action build) => scenes.Add((name, build));
@@ -37,7 +39,7 @@ namespace UnityEngine
             touching.Clear();
             pendingScene = -1;
             clock = 0;
-            quit = false;
+            quit = quitting = false;
             active = default;
             Time.timeScale = 1;
             AudioListener.volume = 1;
@@ -76,6 +78,8 @@ namespace UnityEngine
             doomed.Clear();
             objects.RemoveAll(o => !o);
             Input.keyDown = KeyCode.None;
+            if (quitting && !quit) Console.WriteLine("quit");
+            quit = quitting;
             if (pendingScene >= 0) Load();
         }
 

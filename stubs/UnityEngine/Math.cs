@@ -114,7 +114,7 @@ namespace UnityEngine
         static readonly System.Random source = new System.Random();
 
         // Floats take both bounds; ints leave out the upper one.
-        public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + (float)(source.Next(0, 1000001) / 1000000.0) * (max - min);
         public static int Range(int min, int max) => max > min ? source.Next(min, max) : min;
     }
 }

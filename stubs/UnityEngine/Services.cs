@@ -116,11 +116,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static void Quit()
-        {
-            if (!Engine.quit) Console.WriteLine("quit");
-            Engine.quit = true;
-        }
+        /// <summary>Ends the run after this frame.</summary>
+        public static void Quit() => Engine.quitting = true;
     }
 
     public static class PlayerPrefs
