@@ -177,8 +177,8 @@ public static class Scenes
     static void Btn(string name, GameObject parent, UnityAction onClick)
     {
         var button = Obj(name, parent);
-        if (onClick != null) button.AddComponent<Button>().onClick.AddListener(onClick);
-        else button.AddComponent<Button>();
+        var events = button.AddComponent<Button>().onClick;
+        if (onClick != null) events.AddListener(onClick);
         var click = button.AddComponent<ButtonClickSound>();
         click.AudioSource = button.AddComponent<AudioSource>();
         click.ClickSound = new AudioClip { name = "click" };
