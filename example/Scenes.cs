@@ -29,7 +29,7 @@ public static class Scenes
     static void Begin()
     {
         named = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
-        var camera = Obj("Main Camera", tag: "MainCamera", z: -10).AddComponent<Camera>();
+        Obj("Main Camera", tag: "MainCamera", z: -10).AddComponent<Camera>();
         prefabs = new GameObject("Prefabs");
         prefabs.SetActive(false);
     }
