@@ -55,6 +55,7 @@ public static class Scenes
         }
         Btn("MusicUON", null, sound.SoundUFirstScene);
         Btn("MusicUOFF", null, sound.SoundPFirstScene);
+        sound.MusicUON = named["MusicUON"];
         var panel = Panel("ExitPanel");
         Btn("OkU", panel, pause.ExitYes);
         Btn("NoU", panel, pause.ExitNo);

@@ -17,6 +17,10 @@ using UnityEngine.SceneManagement;
     /// </summary>
     public static bool Sound_ON_OFF;        // On/off the Sound.
 
+    // The scene's MusicUON, kept so that it can be shown again once hidden: GameObject.Find does
+    // not see an inactive object.
+    public GameObject MusicUON;
+
     // Use this for initialization
     void Start()
     {
@@ -36,9 +40,9 @@ using UnityEngine.SceneManagement;
         }
         else 
         {
-            if (GameObject.Find("MusicUON") != null)
+            if (MusicUON != null)
             {
-                GameObject.Find("MusicUON").SetActive(true);    // Find MusicUON and activate the GameObject.
+                MusicUON.SetActive(true);    // Activate MusicUON.
             }
         }
         
@@ -121,7 +125,7 @@ using UnityEngine.SceneManagement;
         AudioListener.volume = 1f;
         if (Sound_ON_OFF == false)
         {
-            GameObject.Find("MusicUON").SetActive(true);
+            MusicUON.SetActive(true);
         }        
         yield return new WaitForSeconds(0.3f);
         Debug.Log("Sound_ON_OFF : " + Sound_ON_OFF);

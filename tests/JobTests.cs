@@ -28,13 +28,18 @@ public class JobTests : Play
         Assert.False(Shown("MusicUON"));
         Run("click MusicUOFF", "wait 0.4");
         Assert.Equal(1f, AudioListener.volume);
+        Assert.True(Shown("MusicUON"));
 
         Open(2);
         Run("click PauseBTNU", "wait 0.4", "click MusicUON");
         Assert.Equal(0f, AudioListener.volume);
         Assert.False(Shown("MusicUON"));
+        var errors = new System.IO.StringWriter();
+        System.Console.SetError(errors);
         Run("click MusicUOFF");
         Assert.Equal(1f, AudioListener.volume);
+        Assert.True(Shown("MusicUON"));
+        Assert.Equal("", errors.ToString());
     }
 
     [Fact]
