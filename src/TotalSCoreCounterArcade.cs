@@ -16,7 +16,7 @@ public class TotalSCoreCounterArcade : MonoBehaviour
         total_score = int.Parse(TotalScore.text);
         // Adds the static level scores to the value parsed from the label, so the result depends
         // on which levels have already set their totals.
-        total_score = TouchPosition.Total+total_score+ TouchPosition1.Total+ TouchArcadeLevel1.Total+ TouchArcadeLevel2.Total+ TouchArcadeLevel2.Total;
+        total_score = TouchPosition.Total+total_score+ TouchPosition1.Total+ TouchArcadeLevel1.Total+ TouchArcadeLevel2.Total;
         TotalScore.text = total_score.ToString();
     }
 
