@@ -360,9 +360,7 @@ public class TouchPosition : MonoBehaviour
                     SpleshPineapple1 = SpleshPineapple;
                     Total += 1;
                     TotalFruitSlice.text = Total.ToString();
-                    // The condition tests Pineapple_A1, which was just copied from Pineapple_A, in
-                    // place of the splash reference.
-                    if (Pineapple_A == null || Pineapple_A1 == null || PSlice == null)
+                    if (Pineapple_A == null || SpleshPineapple == null || PSlice == null)
                     {
 
                         Pineapple_A = Instantiate(Pineapple_A, trail.transform.position, trail.transform.rotation);
@@ -391,9 +389,7 @@ public class TouchPosition : MonoBehaviour
                     SpleshStrawberry1 = SpleshStrawberry;
                     Total += 1;
                     TotalFruitSlice.text = Total.ToString();
-                    // The condition tests Strawberry1, which was just copied from Strawberry, in
-                    // place of the splash reference.
-                    if (Strawberry == null || Strawberry1 == null || SSlice == null)
+                    if (Strawberry == null || SpleshStrawberry == null || SSlice == null)
                     {
 
                         Strawberry = Instantiate(Strawberry, trail.transform.position, trail.transform.rotation);
