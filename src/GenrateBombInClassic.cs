@@ -75,8 +75,8 @@ public class GenrateBombInClassic : MonoBehaviour {
         if (timer <= 0)
         {
             // Both y bounds are -7, so y is always -7 and only x varies, from -5 to 5.
-            Vector3 G = new Vector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
-            Instantiate(GenratedFruit, G, transform.rotation);
+            Vector3 position = new Vector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
+            Instantiate(GenratedFruit, position, transform.rotation);
             timer = DelyTime;
         }
     }

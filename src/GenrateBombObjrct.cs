@@ -28,8 +28,8 @@ public class GenrateBombObjrct : MonoBehaviour {
         if (timer <= 0)
         {
             // Both y bounds are -7, so only x varies.
-            Vector3 G = new Vector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
-            Instantiate(GenratedFruit, G, transform.rotation);
+            Vector3 position = new Vector3(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
+            Instantiate(GenratedFruit, position, transform.rotation);
             timer = DelyTime;
         }       
     }

@@ -26,11 +26,11 @@ public class GenrateFrezzObject : MonoBehaviour {
 
         if (timer <= 0)
         {
-            Vector3 G = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
+            Vector3 position = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
             // The integer Range excludes its upper bound, giving 0 to 5, so GenratedFruit must
             // hold at least six prefabs.
             int I = UnityEngine.Random.Range(0, 6);     // Random function.
-            Instantiate(GenratedFruit[I], G, transform.rotation);
+            Instantiate(GenratedFruit[I], position, transform.rotation);
             timer = DelyTime;
         }
     }

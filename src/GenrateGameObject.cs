@@ -28,8 +28,8 @@ public class GenrateGameObject : MonoBehaviour {
         if (timer <= 0)
         {
             // Both y bounds are -7, so spawns differ only in x, from -8 to 8.
-            Vector3 G = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
-            Instantiate(GenratedFruit, G, transform.rotation);
+            Vector3 position = new Vector3(UnityEngine.Random.Range(-8f, 8f), UnityEngine.Random.Range(-7f, -7f), transform.position.z);
+            Instantiate(GenratedFruit, position, transform.rotation);
             timer = DelyTime;
         }       
     }
