@@ -8,26 +8,26 @@ using UnityEngine;
 
 public class RotateObject : MonoBehaviour {
 
-    int R;
+    int direction;
     // Use this for initialization
     void Start()
     {
-        // The integer Range excludes 2, so R is only 0 or 1, which fixes the spin direction for
-        // the object's whole life.
-        R = UnityEngine.Random.Range(0,2);           // Random Number from 0 to 1.
+        // The integer Range excludes 2, so direction is only 0 or 1, which fixes the spin for the
+        // object's whole life.
+        direction = UnityEngine.Random.Range(0,2);           // Random Number from 0 to 1.
     }
 
 
     // Update is called once per frame
     void Update()
     {
-        if (R == 0) 
+        if (direction == 0) 
         {
             // At 100 degrees per second in scaled time, so rotation stops while the game is
             // paused.
             transform.Rotate(Vector3.forward * 100 * Time.deltaTime); 
         }
-        if (R == 1) 
+        if (direction == 1) 
         {
             transform.Rotate(Vector3.back * 100 * Time.deltaTime); 
         }
